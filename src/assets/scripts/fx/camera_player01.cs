@@ -67,31 +67,31 @@ public class camera_player01 : MonoBehaviour
 	}
 	public void BodyImpactSFX()
 	{
-		sfxToPlay = bodyImpact[UnityEngine.Random.Range(0, bodyImpact.Length - 1)];
+		sfxToPlay = bodyImpact[UnityEngine.Random.Range(0, bodyImpact.Length)];
 		GetComponent<AudioSource>().PlayOneShot(sfxToPlay);		
 	}
 	
 	public void HeavyImpactSFX()
 	{
-		sfxToPlay = heavyImpact[UnityEngine.Random.Range(0, heavyImpact.Length - 1)];
+		sfxToPlay = heavyImpact[UnityEngine.Random.Range(0, heavyImpact.Length)];
 		GetComponent<AudioSource>().PlayOneShot(sfxToPlay);	
 	}
 	
 	public void RockImpactSFX()
 	{
-		sfxToPlay = rockImpact[UnityEngine.Random.Range(0, rockImpact.Length - 1)];
+		sfxToPlay = rockImpact[UnityEngine.Random.Range(0, rockImpact.Length)];
 		GetComponent<AudioSource>().PlayOneShot(sfxToPlay);	
 	}
 	
 	public void GlassImpactSFX()
 	{
-		sfxToPlay = glassImpact[UnityEngine.Random.Range(0, glassImpact.Length - 1)];
+		sfxToPlay = glassImpact[UnityEngine.Random.Range(0, glassImpact.Length)];
 		GetComponent<AudioSource>().PlayOneShot(sfxToPlay);	
 	}
 	
 	public void WiresImpactSFX()
 	{
-		sfxToPlay = wiresImpact[UnityEngine.Random.Range(0, wiresImpact.Length - 1)];
+		sfxToPlay = wiresImpact[UnityEngine.Random.Range(0, wiresImpact.Length)];
 		GetComponent<AudioSource>().PlayOneShot(sfxToPlay);	
 	}
 	
