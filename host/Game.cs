@@ -16,7 +16,7 @@ public class Game
 	GameObject menuCamera; // the camera that the scene's menu raycasts with
 	bool loaded;
 	public bool over; // the game has quit
-	public List<string> sounds = new List<string>(); // the clips played since the line before the last
+	public List<string> sounds = new List<string>(); // the clips played in the time that the last line reports
 
 	public Game(TextWriter output)
 	{

@@ -62,7 +62,6 @@ public static class Scenes
 		player.AddComponent<TCharacter>();
 
 		GameObject playerCamera = Tagged("Player Camera", "playerCamera", new Vector3(0, 10, 0));
-		playerCamera.AddComponent<Camera>();
 		playerCamera.AddComponent<AudioSource>();
 		camera_player01 follow = Wire(playerCamera.AddComponent<camera_player01>());
 		follow.player = player.transform;
@@ -84,7 +83,6 @@ public static class Scenes
 		menu.pointsText = Text("pointsText");
 
 		GameObject fx = Tagged("FX Camera", "fxCamera", Vector3.zero);
-		fx.AddComponent<Camera>();
 		camera_fx01 fades = fx.AddComponent<camera_fx01>();
 		fades.fadeInBlack = Animated("fadeInBlack", 1);
 		fades.fadeOutWhite = Animated("fadeOutWhite", 1);

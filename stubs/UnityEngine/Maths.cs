@@ -59,7 +59,7 @@ namespace UnityEngine
 			get { return new Vector3(0, 0, 0); }
 		}
 
-		public static Vector3 up
+		internal static Vector3 up
 		{
 			get { return new Vector3(0, 1, 0); }
 		}

@@ -131,13 +131,12 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		internal bool awoken;
 		internal bool started;
 
 		internal override Component Copy()
 		{
 			MonoBehaviour copy = (MonoBehaviour)base.Copy();
-			copy.awoken = copy.started = false;
+			copy.started = false;
 			return copy;
 		}
 
