@@ -51,7 +51,7 @@ public class gui_gamemenu01 : MonoBehaviour
 			}
 		
 			if(Input.touchCount == 1)
-			if (Input.GetTouch(0).phase == TouchPhase.Stationary)
+			if (Input.GetTouch(0).phase == TouchPhase.Stationary || Input.GetTouch(0).phase == TouchPhase.Moved)
 			
 				upTouchPosition = Input.GetTouch(0).position;
 		

@@ -118,6 +118,7 @@ public class FrontEndTests
 			Assert.Equal(main, game.Run("wait 0.02"));
 		}
 		Assert.Equal(main, game.Run("hold 10 10 0"));
+		Assert.Equal(main, game.Slide(Camera.main, "mainPlay", "mainOptions"));
 		Assert.Empty(game.sounds);
 	}
 }

@@ -50,7 +50,7 @@ public class LevelTests
 	public void EachCharacterScoresEveryObstacleByTheSpeedOfTheHit(string level)
 	{
 		game.Play("tap mainPlay", "tap " + level);
-		foreach ((float speed, int times) in new[] { (10f, 1), (13f, 3), (20f, 9) })
+		foreach ((float speed, int times) in new[] { (10f, 1), (12.5f, 1), (13f, 3), (15f, 3), (20f, 9) })
 		{
 			int score = 0;
 			foreach (string tag in obstacleTags)
@@ -84,6 +84,7 @@ public class LevelTests
 	public void ThePauseButtonAndTheMenuKeyFreezeAndResumeTheGameRecalibratingTilt()
 	{
 		game.Play("tap mainOptions", "tap optionsTilt", "tap mainPlay", "tap playLevel03");
+		Assert.Contains(" paused=no ", game.Slide(GameObject.Find("gameMenuCamera").GetComponent<Camera>(), "pause", "reset"));
 		Assert.Contains(" paused=yes ", game.Run("tap pause"));
 		Assert.Contains(" player=0.00,0.00,0.00 ", game.Play("tilt 0.5 0 -0.87", "wait 0.5"));
 		Assert.Contains(" paused=no ", game.Run("key menu"));

@@ -19,6 +19,8 @@ public class ScoreTests
 	public void ReplayGoesBackIntoTheLastLevelAndContinueToTheFrontEndEachAfterItsSound()
 	{
 		game.Play("tap mainPlay", "tap playLevel04", "floor", "wait 3.5");
+		game.Slide(Camera.main, "scoreReplay", "scoreContinue");
+		Assert.Empty(game.sounds);
 		Assert.StartsWith("score01 ", game.Run("tap scoreReplay"));
 		Assert.Equal(new[] { "menuReplayAudio" }, game.sounds);
 		Assert.StartsWith("score01 ", game.Run("wait 0.4"));

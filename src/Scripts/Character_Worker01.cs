@@ -30,7 +30,7 @@ public class character_worker01 : MonoBehaviour
 	{
 		if (obstacleCollision.gameObject.tag == "staticObstacle")
 		{
-			if (obstacleCollision.relativeVelocity.magnitude > lightImpact & obstacleCollision.relativeVelocity.magnitude < mediumImpact)
+			if (obstacleCollision.relativeVelocity.magnitude > lightImpact & obstacleCollision.relativeVelocity.magnitude <= mediumImpact)
 			{
 				gui_gamemenu01.scoreTextValue = gui_gamemenu01.scoreTextValue + staticPointsLight;
 				gui_gamemenu01.pointsTextValue = staticPointsLight;
@@ -40,7 +40,7 @@ public class character_worker01 : MonoBehaviour
 				((camera_player01) playerCamera.GetComponent(typeof(camera_player01))).BodyImpactSFX();
 			}
 			
-			if (obstacleCollision.relativeVelocity.magnitude > mediumImpact & obstacleCollision.relativeVelocity.magnitude < heavyImpact)
+			if (obstacleCollision.relativeVelocity.magnitude > mediumImpact & obstacleCollision.relativeVelocity.magnitude <= heavyImpact)
 			{
 				gui_gamemenu01.scoreTextValue = gui_gamemenu01.scoreTextValue + staticPointsMedium;
 				gui_gamemenu01.pointsTextValue = staticPointsMedium;
@@ -68,7 +68,7 @@ public class character_worker01 : MonoBehaviour
 		
 		if (obstacleCollision.gameObject.tag == "rockObstacle")
 		{
-			if (obstacleCollision.relativeVelocity.magnitude > lightImpact & obstacleCollision.relativeVelocity.magnitude < mediumImpact)
+			if (obstacleCollision.relativeVelocity.magnitude > lightImpact & obstacleCollision.relativeVelocity.magnitude <= mediumImpact)
 			{
 				gui_gamemenu01.scoreTextValue = gui_gamemenu01.scoreTextValue + staticPointsLight;
 				gui_gamemenu01.pointsTextValue = staticPointsLight;
@@ -78,7 +78,7 @@ public class character_worker01 : MonoBehaviour
 				((camera_player01) playerCamera.GetComponent(typeof(camera_player01))).RockImpactSFX();
 			}
 			
-			if (obstacleCollision.relativeVelocity.magnitude > mediumImpact & obstacleCollision.relativeVelocity.magnitude < heavyImpact)
+			if (obstacleCollision.relativeVelocity.magnitude > mediumImpact & obstacleCollision.relativeVelocity.magnitude <= heavyImpact)
 			{
 				gui_gamemenu01.scoreTextValue = gui_gamemenu01.scoreTextValue + staticPointsMedium;
 				gui_gamemenu01.pointsTextValue = staticPointsMedium;
@@ -105,7 +105,7 @@ public class character_worker01 : MonoBehaviour
 		
 		if (obstacleCollision.gameObject.tag == "dynamicObstacle")
 		{
-			if (obstacleCollision.relativeVelocity.magnitude > lightImpact & obstacleCollision.relativeVelocity.magnitude < mediumImpact)
+			if (obstacleCollision.relativeVelocity.magnitude > lightImpact & obstacleCollision.relativeVelocity.magnitude <= mediumImpact)
 			{
 				gui_gamemenu01.scoreTextValue = gui_gamemenu01.scoreTextValue + dynamicPointsLight;
 				gui_gamemenu01.pointsTextValue = dynamicPointsLight;
@@ -115,7 +115,7 @@ public class character_worker01 : MonoBehaviour
 				((camera_player01) playerCamera.GetComponent(typeof(camera_player01))).BodyImpactSFX();
 			}
 			
-			if (obstacleCollision.relativeVelocity.magnitude > mediumImpact & obstacleCollision.relativeVelocity.magnitude < heavyImpact)
+			if (obstacleCollision.relativeVelocity.magnitude > mediumImpact & obstacleCollision.relativeVelocity.magnitude <= heavyImpact)
 			{
 				gui_gamemenu01.scoreTextValue = gui_gamemenu01.scoreTextValue + dynamicPointsMedium;
 				gui_gamemenu01.pointsTextValue = dynamicPointsMedium;
@@ -142,7 +142,7 @@ public class character_worker01 : MonoBehaviour
 		
 		if (obstacleCollision.gameObject.tag == "glassObstacle")
 		{
-			if (obstacleCollision.relativeVelocity.magnitude > lightImpact & obstacleCollision.relativeVelocity.magnitude < mediumImpact)
+			if (obstacleCollision.relativeVelocity.magnitude > lightImpact & obstacleCollision.relativeVelocity.magnitude <= mediumImpact)
 			{
 				gui_gamemenu01.scoreTextValue = gui_gamemenu01.scoreTextValue + dynamicPointsLight;
 				gui_gamemenu01.pointsTextValue = dynamicPointsLight;
@@ -152,7 +152,7 @@ public class character_worker01 : MonoBehaviour
 				((camera_player01) playerCamera.GetComponent(typeof(camera_player01))).GlassImpactSFX();
 			}
 			
-			if (obstacleCollision.relativeVelocity.magnitude > mediumImpact & obstacleCollision.relativeVelocity.magnitude < heavyImpact)
+			if (obstacleCollision.relativeVelocity.magnitude > mediumImpact & obstacleCollision.relativeVelocity.magnitude <= heavyImpact)
 			{
 				gui_gamemenu01.scoreTextValue = gui_gamemenu01.scoreTextValue + dynamicPointsMedium;
 				gui_gamemenu01.pointsTextValue = dynamicPointsMedium;
@@ -179,7 +179,7 @@ public class character_worker01 : MonoBehaviour
 		
 		if (obstacleCollision.gameObject.tag == "metalObstacle")
 		{
-			if (obstacleCollision.relativeVelocity.magnitude > lightImpact & obstacleCollision.relativeVelocity.magnitude < mediumImpact)
+			if (obstacleCollision.relativeVelocity.magnitude > lightImpact & obstacleCollision.relativeVelocity.magnitude <= mediumImpact)
 			{
 				gui_gamemenu01.scoreTextValue = gui_gamemenu01.scoreTextValue + dynamicPointsLight;
 				gui_gamemenu01.pointsTextValue = dynamicPointsLight;
@@ -189,7 +189,7 @@ public class character_worker01 : MonoBehaviour
 				((camera_player01) playerCamera.GetComponent(typeof(camera_player01))).BodyImpactSFX();
 			}
 			
-			if (obstacleCollision.relativeVelocity.magnitude > mediumImpact & obstacleCollision.relativeVelocity.magnitude < heavyImpact)
+			if (obstacleCollision.relativeVelocity.magnitude > mediumImpact & obstacleCollision.relativeVelocity.magnitude <= heavyImpact)
 			{
 				gui_gamemenu01.scoreTextValue = gui_gamemenu01.scoreTextValue + dynamicPointsMedium;
 				gui_gamemenu01.pointsTextValue = dynamicPointsMedium;
@@ -216,7 +216,7 @@ public class character_worker01 : MonoBehaviour
 		
 		if (obstacleCollision.gameObject.tag == "woodObstacle")
 		{
-			if (obstacleCollision.relativeVelocity.magnitude > lightImpact & obstacleCollision.relativeVelocity.magnitude < mediumImpact)
+			if (obstacleCollision.relativeVelocity.magnitude > lightImpact & obstacleCollision.relativeVelocity.magnitude <= mediumImpact)
 			{
 				gui_gamemenu01.scoreTextValue = gui_gamemenu01.scoreTextValue + dynamicPointsLight;
 				gui_gamemenu01.pointsTextValue = dynamicPointsLight;
@@ -226,7 +226,7 @@ public class character_worker01 : MonoBehaviour
 				((camera_player01) playerCamera.GetComponent(typeof(camera_player01))).BodyImpactSFX();
 			}
 			
-			if (obstacleCollision.relativeVelocity.magnitude > mediumImpact & obstacleCollision.relativeVelocity.magnitude < heavyImpact)
+			if (obstacleCollision.relativeVelocity.magnitude > mediumImpact & obstacleCollision.relativeVelocity.magnitude <= heavyImpact)
 			{
 				gui_gamemenu01.scoreTextValue = gui_gamemenu01.scoreTextValue + dynamicPointsMedium;
 				gui_gamemenu01.pointsTextValue = dynamicPointsMedium;
@@ -253,7 +253,7 @@ public class character_worker01 : MonoBehaviour
 		
 		if (obstacleCollision.gameObject.tag == "wiresObstacle")
 		{
-			if (obstacleCollision.relativeVelocity.magnitude > lightImpact & obstacleCollision.relativeVelocity.magnitude < mediumImpact)
+			if (obstacleCollision.relativeVelocity.magnitude > lightImpact & obstacleCollision.relativeVelocity.magnitude <= mediumImpact)
 			{
 				gui_gamemenu01.scoreTextValue = gui_gamemenu01.scoreTextValue + dynamicPointsLight;
 				gui_gamemenu01.pointsTextValue = dynamicPointsLight;
@@ -264,7 +264,7 @@ public class character_worker01 : MonoBehaviour
 				((camera_player01) playerCamera.GetComponent(typeof(camera_player01))).WiresImpactSFX();
 			}
 			
-			if (obstacleCollision.relativeVelocity.magnitude > mediumImpact & obstacleCollision.relativeVelocity.magnitude < heavyImpact)
+			if (obstacleCollision.relativeVelocity.magnitude > mediumImpact & obstacleCollision.relativeVelocity.magnitude <= heavyImpact)
 			{
 				gui_gamemenu01.scoreTextValue = gui_gamemenu01.scoreTextValue + dynamicPointsMedium;
 				gui_gamemenu01.pointsTextValue = dynamicPointsMedium;

@@ -51,7 +51,7 @@ public class character_slenderman01 : MonoBehaviour
         {
             if ((obstacleCollision.relativeVelocity.magnitude > this.lightImpact))
             {
-                if ((obstacleCollision.relativeVelocity.magnitude < this.mediumImpact))
+                if ((obstacleCollision.relativeVelocity.magnitude <= this.mediumImpact))
                 {
                     gui_gamemenu01.scoreTextValue = (gui_gamemenu01.scoreTextValue + this.staticPointsLight);
                     gui_gamemenu01.pointsTextValue = this.staticPointsLight;
@@ -63,7 +63,7 @@ public class character_slenderman01 : MonoBehaviour
             }
             if ((obstacleCollision.relativeVelocity.magnitude > this.mediumImpact))
             {
-                if ((obstacleCollision.relativeVelocity.magnitude < this.heavyImpact))
+                if ((obstacleCollision.relativeVelocity.magnitude <= this.heavyImpact))
                 {
                     gui_gamemenu01.scoreTextValue = (gui_gamemenu01.scoreTextValue + this.staticPointsMedium);
                     gui_gamemenu01.pointsTextValue = this.staticPointsMedium;
@@ -90,7 +90,7 @@ public class character_slenderman01 : MonoBehaviour
         {
             if ((obstacleCollision.relativeVelocity.magnitude > this.lightImpact))
             {
-                if ((obstacleCollision.relativeVelocity.magnitude < this.mediumImpact))
+                if ((obstacleCollision.relativeVelocity.magnitude <= this.mediumImpact))
                 {
                     gui_gamemenu01.scoreTextValue = (gui_gamemenu01.scoreTextValue + this.staticPointsLight);
                     gui_gamemenu01.pointsTextValue = this.staticPointsLight;
@@ -102,7 +102,7 @@ public class character_slenderman01 : MonoBehaviour
             }
             if ((obstacleCollision.relativeVelocity.magnitude > this.mediumImpact))
             {
-                if ((obstacleCollision.relativeVelocity.magnitude < this.heavyImpact))
+                if ((obstacleCollision.relativeVelocity.magnitude <= this.heavyImpact))
                 {
                     gui_gamemenu01.scoreTextValue = (gui_gamemenu01.scoreTextValue + this.staticPointsMedium);
                     gui_gamemenu01.pointsTextValue = this.staticPointsMedium;
@@ -129,7 +129,7 @@ public class character_slenderman01 : MonoBehaviour
         {
             if ((obstacleCollision.relativeVelocity.magnitude > this.lightImpact))
             {
-                if ((obstacleCollision.relativeVelocity.magnitude < this.mediumImpact))
+                if ((obstacleCollision.relativeVelocity.magnitude <= this.mediumImpact))
                 {
                     gui_gamemenu01.scoreTextValue = (gui_gamemenu01.scoreTextValue + this.dynamicPointsLight);
                     gui_gamemenu01.pointsTextValue = this.dynamicPointsLight;
@@ -141,7 +141,7 @@ public class character_slenderman01 : MonoBehaviour
             }
             if ((obstacleCollision.relativeVelocity.magnitude > this.mediumImpact))
             {
-                if ((obstacleCollision.relativeVelocity.magnitude < this.heavyImpact))
+                if ((obstacleCollision.relativeVelocity.magnitude <= this.heavyImpact))
                 {
                     gui_gamemenu01.scoreTextValue = (gui_gamemenu01.scoreTextValue + this.dynamicPointsMedium);
                     gui_gamemenu01.pointsTextValue = this.dynamicPointsMedium;
@@ -168,7 +168,7 @@ public class character_slenderman01 : MonoBehaviour
         {
             if ((obstacleCollision.relativeVelocity.magnitude > this.lightImpact))
             {
-                if ((obstacleCollision.relativeVelocity.magnitude < this.mediumImpact))
+                if ((obstacleCollision.relativeVelocity.magnitude <= this.mediumImpact))
                 {
                     gui_gamemenu01.scoreTextValue = (gui_gamemenu01.scoreTextValue + this.dynamicPointsLight);
                     gui_gamemenu01.pointsTextValue = this.dynamicPointsLight;
@@ -180,7 +180,7 @@ public class character_slenderman01 : MonoBehaviour
             }
             if ((obstacleCollision.relativeVelocity.magnitude > this.mediumImpact))
             {
-                if ((obstacleCollision.relativeVelocity.magnitude < this.heavyImpact))
+                if ((obstacleCollision.relativeVelocity.magnitude <= this.heavyImpact))
                 {
                     gui_gamemenu01.scoreTextValue = (gui_gamemenu01.scoreTextValue + this.dynamicPointsMedium);
                     gui_gamemenu01.pointsTextValue = this.dynamicPointsMedium;
@@ -207,7 +207,7 @@ public class character_slenderman01 : MonoBehaviour
         {
             if ((obstacleCollision.relativeVelocity.magnitude > this.lightImpact))
             {
-                if ((obstacleCollision.relativeVelocity.magnitude < this.mediumImpact))
+                if ((obstacleCollision.relativeVelocity.magnitude <= this.mediumImpact))
                 {
                     gui_gamemenu01.scoreTextValue = (gui_gamemenu01.scoreTextValue + this.dynamicPointsLight);
                     gui_gamemenu01.pointsTextValue = this.dynamicPointsLight;
@@ -219,7 +219,7 @@ public class character_slenderman01 : MonoBehaviour
             }
             if ((obstacleCollision.relativeVelocity.magnitude > this.mediumImpact))
             {
-                if ((obstacleCollision.relativeVelocity.magnitude < this.heavyImpact))
+                if ((obstacleCollision.relativeVelocity.magnitude <= this.heavyImpact))
                 {
                     gui_gamemenu01.scoreTextValue = (gui_gamemenu01.scoreTextValue + this.dynamicPointsMedium);
                     gui_gamemenu01.pointsTextValue = this.dynamicPointsMedium;
@@ -246,7 +246,7 @@ public class character_slenderman01 : MonoBehaviour
         {
             if ((obstacleCollision.relativeVelocity.magnitude > this.lightImpact))
             {
-                if ((obstacleCollision.relativeVelocity.magnitude < this.mediumImpact))
+                if ((obstacleCollision.relativeVelocity.magnitude <= this.mediumImpact))
                 {
                     gui_gamemenu01.scoreTextValue = (gui_gamemenu01.scoreTextValue + this.dynamicPointsLight);
                     gui_gamemenu01.pointsTextValue = this.dynamicPointsLight;
@@ -258,7 +258,7 @@ public class character_slenderman01 : MonoBehaviour
             }
             if ((obstacleCollision.relativeVelocity.magnitude > this.mediumImpact))
             {
-                if ((obstacleCollision.relativeVelocity.magnitude < this.heavyImpact))
+                if ((obstacleCollision.relativeVelocity.magnitude <= this.heavyImpact))
                 {
                     gui_gamemenu01.scoreTextValue = (gui_gamemenu01.scoreTextValue + this.dynamicPointsMedium);
                     gui_gamemenu01.pointsTextValue = this.dynamicPointsMedium;
@@ -285,7 +285,7 @@ public class character_slenderman01 : MonoBehaviour
         {
             if ((obstacleCollision.relativeVelocity.magnitude > this.lightImpact))
             {
-                if ((obstacleCollision.relativeVelocity.magnitude < this.mediumImpact))
+                if ((obstacleCollision.relativeVelocity.magnitude <= this.mediumImpact))
                 {
                     gui_gamemenu01.scoreTextValue = (gui_gamemenu01.scoreTextValue + this.dynamicPointsLight);
                     gui_gamemenu01.pointsTextValue = this.dynamicPointsLight;
@@ -298,7 +298,7 @@ public class character_slenderman01 : MonoBehaviour
             }
             if ((obstacleCollision.relativeVelocity.magnitude > this.mediumImpact))
             {
-                if ((obstacleCollision.relativeVelocity.magnitude < this.heavyImpact))
+                if ((obstacleCollision.relativeVelocity.magnitude <= this.heavyImpact))
                 {
                     gui_gamemenu01.scoreTextValue = (gui_gamemenu01.scoreTextValue + this.dynamicPointsMedium);
                     gui_gamemenu01.pointsTextValue = this.dynamicPointsMedium;

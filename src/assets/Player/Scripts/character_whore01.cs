@@ -43,7 +43,7 @@ public class character_whore01 : MonoBehaviour
         if (obstacleCollision.gameObject.tag == "staticObstacle")
         {
             if (!(obstacleCollision.relativeVelocity.magnitude <= lightImpact))
-                if (!(obstacleCollision.relativeVelocity.magnitude >= mediumImpact)) 
+                if (!(obstacleCollision.relativeVelocity.magnitude > mediumImpact)) 
             {
                 gui_gamemenu01.scoreTextValue += staticPointsLight;
                 gui_gamemenu01.pointsTextValue = staticPointsLight;
@@ -53,7 +53,7 @@ public class character_whore01 : MonoBehaviour
                 playerCamera.GetComponent<camera_player01>().BodyImpactSFX();
             }
             if (!(obstacleCollision.relativeVelocity.magnitude <= mediumImpact))
-                if (!(obstacleCollision.relativeVelocity.magnitude >= heavyImpact))
+                if (!(obstacleCollision.relativeVelocity.magnitude > heavyImpact))
             {
                 gui_gamemenu01.scoreTextValue += staticPointsMedium;
                 gui_gamemenu01.pointsTextValue = staticPointsMedium;
@@ -78,7 +78,7 @@ public class character_whore01 : MonoBehaviour
         if (obstacleCollision.gameObject.tag == "rockObstacle")
         {
             if (!(obstacleCollision.relativeVelocity.magnitude <= lightImpact))
-                if (!(obstacleCollision.relativeVelocity.magnitude >= mediumImpact))
+                if (!(obstacleCollision.relativeVelocity.magnitude > mediumImpact))
             {
                 gui_gamemenu01.scoreTextValue += staticPointsLight;
                 gui_gamemenu01.pointsTextValue = staticPointsLight;
@@ -88,7 +88,7 @@ public class character_whore01 : MonoBehaviour
                 playerCamera.GetComponent<camera_player01>().RockImpactSFX();
             }
             if (!(obstacleCollision.relativeVelocity.magnitude <= mediumImpact))
-                if (!(obstacleCollision.relativeVelocity.magnitude >= heavyImpact))
+                if (!(obstacleCollision.relativeVelocity.magnitude > heavyImpact))
             {
                 gui_gamemenu01.scoreTextValue += staticPointsMedium;
                 gui_gamemenu01.pointsTextValue = staticPointsMedium;
@@ -113,7 +113,7 @@ public class character_whore01 : MonoBehaviour
         if (obstacleCollision.gameObject.tag == "dynamicObstacle")
         {
             if (!(obstacleCollision.relativeVelocity.magnitude <= lightImpact))
-                if (!(obstacleCollision.relativeVelocity.magnitude >= mediumImpact))
+                if (!(obstacleCollision.relativeVelocity.magnitude > mediumImpact))
             {
                 gui_gamemenu01.scoreTextValue += dynamicPointsLight;
                 gui_gamemenu01.pointsTextValue = dynamicPointsLight;
@@ -123,7 +123,7 @@ public class character_whore01 : MonoBehaviour
                 playerCamera.GetComponent<camera_player01>().BodyImpactSFX();
             }
             if (!(obstacleCollision.relativeVelocity.magnitude <= mediumImpact))
-                if (!(obstacleCollision.relativeVelocity.magnitude >= heavyImpact))
+                if (!(obstacleCollision.relativeVelocity.magnitude > heavyImpact))
             {
                 gui_gamemenu01.scoreTextValue += dynamicPointsMedium;
                 gui_gamemenu01.pointsTextValue = dynamicPointsMedium;
@@ -148,7 +148,7 @@ public class character_whore01 : MonoBehaviour
         if (obstacleCollision.gameObject.tag == "glassObstacle")
         {
             if (!(obstacleCollision.relativeVelocity.magnitude <= lightImpact))
-                if (!(obstacleCollision.relativeVelocity.magnitude >= mediumImpact))
+                if (!(obstacleCollision.relativeVelocity.magnitude > mediumImpact))
             {
                 gui_gamemenu01.scoreTextValue += dynamicPointsLight;
                 gui_gamemenu01.pointsTextValue = dynamicPointsLight;
@@ -158,7 +158,7 @@ public class character_whore01 : MonoBehaviour
                 playerCamera.GetComponent<camera_player01>().GlassImpactSFX();
             }
             if (!(obstacleCollision.relativeVelocity.magnitude <= mediumImpact))
-                if (!(obstacleCollision.relativeVelocity.magnitude >= heavyImpact))
+                if (!(obstacleCollision.relativeVelocity.magnitude > heavyImpact))
             {
                 gui_gamemenu01.scoreTextValue += dynamicPointsMedium;
                 gui_gamemenu01.pointsTextValue = dynamicPointsMedium;
@@ -183,7 +183,7 @@ public class character_whore01 : MonoBehaviour
         if (obstacleCollision.gameObject.tag == "metalObstacle")
         {
             if (!(obstacleCollision.relativeVelocity.magnitude <= lightImpact))
-                if (!(obstacleCollision.relativeVelocity.magnitude >= mediumImpact))
+                if (!(obstacleCollision.relativeVelocity.magnitude > mediumImpact))
             {
                 gui_gamemenu01.scoreTextValue += dynamicPointsLight;
                 gui_gamemenu01.pointsTextValue = dynamicPointsLight;
@@ -193,7 +193,7 @@ public class character_whore01 : MonoBehaviour
                 playerCamera.GetComponent<camera_player01>().BodyImpactSFX();
             }
             if (!(obstacleCollision.relativeVelocity.magnitude <= mediumImpact))
-                if (!(obstacleCollision.relativeVelocity.magnitude >= heavyImpact))
+                if (!(obstacleCollision.relativeVelocity.magnitude > heavyImpact))
             {
                 gui_gamemenu01.scoreTextValue += dynamicPointsMedium;
                 gui_gamemenu01.pointsTextValue = dynamicPointsMedium;
@@ -218,7 +218,7 @@ public class character_whore01 : MonoBehaviour
         if (obstacleCollision.gameObject.tag == "woodObstacle")
         {
             if (!(obstacleCollision.relativeVelocity.magnitude <= lightImpact))
-                if (!(obstacleCollision.relativeVelocity.magnitude >= mediumImpact))
+                if (!(obstacleCollision.relativeVelocity.magnitude > mediumImpact))
             {
                 gui_gamemenu01.scoreTextValue += dynamicPointsLight;
                 gui_gamemenu01.pointsTextValue = dynamicPointsLight;
@@ -228,7 +228,7 @@ public class character_whore01 : MonoBehaviour
                 playerCamera.GetComponent<camera_player01>().BodyImpactSFX();
             }
             if (!(obstacleCollision.relativeVelocity.magnitude <= mediumImpact))
-                if (!(obstacleCollision.relativeVelocity.magnitude >= heavyImpact))
+                if (!(obstacleCollision.relativeVelocity.magnitude > heavyImpact))
             {
                 gui_gamemenu01.scoreTextValue += dynamicPointsMedium;
                 gui_gamemenu01.pointsTextValue = dynamicPointsMedium;
@@ -253,7 +253,7 @@ public class character_whore01 : MonoBehaviour
         if (obstacleCollision.gameObject.tag == "wiresObstacle")
         {
             if (!(obstacleCollision.relativeVelocity.magnitude <= lightImpact))
-                if (!(obstacleCollision.relativeVelocity.magnitude >= mediumImpact))
+                if (!(obstacleCollision.relativeVelocity.magnitude > mediumImpact))
             {
                 gui_gamemenu01.scoreTextValue += dynamicPointsLight;
                 gui_gamemenu01.pointsTextValue = dynamicPointsLight;
@@ -264,7 +264,7 @@ public class character_whore01 : MonoBehaviour
                 playerCamera.GetComponent<camera_player01>().WiresImpactSFX();
             }
             if (!(obstacleCollision.relativeVelocity.magnitude <= mediumImpact))
-                if (!(obstacleCollision.relativeVelocity.magnitude >= heavyImpact))
+                if (!(obstacleCollision.relativeVelocity.magnitude > heavyImpact))
             {
                 gui_gamemenu01.scoreTextValue += dynamicPointsMedium;
                 gui_gamemenu01.pointsTextValue = dynamicPointsMedium;

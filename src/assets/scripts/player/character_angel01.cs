@@ -28,7 +28,7 @@ public class character_angel01 : MonoBehaviour
 		{
 			if(!(obstacleCollision.relativeVelocity.magnitude <= lightImpact))
 			{
-				if(!(obstacleCollision.relativeVelocity.magnitude >= mediumImpact))
+				if(!(obstacleCollision.relativeVelocity.magnitude > mediumImpact))
 				{
 					gui_gamemenu01.scoreTextValue += staticPointsLight;
 					gui_gamemenu01.pointsTextValue = staticPointsLight;
@@ -41,7 +41,7 @@ public class character_angel01 : MonoBehaviour
 			
 			if(!(obstacleCollision.relativeVelocity.magnitude <= mediumImpact))
 			{
-				if(!(obstacleCollision.relativeVelocity.magnitude >= heavyImpact))
+				if(!(obstacleCollision.relativeVelocity.magnitude > heavyImpact))
 				{
 					gui_gamemenu01.scoreTextValue += staticPointsMedium;
 					gui_gamemenu01.pointsTextValue = staticPointsMedium;
@@ -71,7 +71,7 @@ public class character_angel01 : MonoBehaviour
 		{
 			if(!(obstacleCollision.relativeVelocity.magnitude <= lightImpact))
 			{
-				if(!(obstacleCollision.relativeVelocity.magnitude >= mediumImpact))
+				if(!(obstacleCollision.relativeVelocity.magnitude > mediumImpact))
 				{
 					gui_gamemenu01.scoreTextValue += staticPointsLight;
 					gui_gamemenu01.pointsTextValue = staticPointsLight;
@@ -84,7 +84,7 @@ public class character_angel01 : MonoBehaviour
 			
 			if(!(obstacleCollision.relativeVelocity.magnitude <= mediumImpact))
 			{
-				if(!(obstacleCollision.relativeVelocity.magnitude >= heavyImpact))
+				if(!(obstacleCollision.relativeVelocity.magnitude > heavyImpact))
 				{
 					gui_gamemenu01.scoreTextValue += staticPointsMedium;
 					gui_gamemenu01.pointsTextValue = staticPointsMedium;
@@ -114,7 +114,7 @@ public class character_angel01 : MonoBehaviour
 		{
 			if(!(obstacleCollision.relativeVelocity.magnitude <= lightImpact))
 			{
-				if(!(obstacleCollision.relativeVelocity.magnitude >= mediumImpact))
+				if(!(obstacleCollision.relativeVelocity.magnitude > mediumImpact))
 				{
 					gui_gamemenu01.scoreTextValue += dynamicPointsLight;
 					gui_gamemenu01.pointsTextValue = dynamicPointsLight;
@@ -127,7 +127,7 @@ public class character_angel01 : MonoBehaviour
 			
 			if(!(obstacleCollision.relativeVelocity.magnitude <= mediumImpact))
 			{
-				if(!(obstacleCollision.relativeVelocity.magnitude >= heavyImpact))
+				if(!(obstacleCollision.relativeVelocity.magnitude > heavyImpact))
 				{
 					gui_gamemenu01.scoreTextValue += dynamicPointsMedium;
 					gui_gamemenu01.pointsTextValue = dynamicPointsMedium;
@@ -157,7 +157,7 @@ public class character_angel01 : MonoBehaviour
 		{
 			if(!(obstacleCollision.relativeVelocity.magnitude <= lightImpact))
 			{
-				if(!(obstacleCollision.relativeVelocity.magnitude >= mediumImpact))
+				if(!(obstacleCollision.relativeVelocity.magnitude > mediumImpact))
 				{
 					gui_gamemenu01.scoreTextValue += dynamicPointsLight;
 					gui_gamemenu01.pointsTextValue = dynamicPointsLight;
@@ -170,7 +170,7 @@ public class character_angel01 : MonoBehaviour
 			
 			if(!(obstacleCollision.relativeVelocity.magnitude <= mediumImpact))
 			{
-				if(!(obstacleCollision.relativeVelocity.magnitude >= heavyImpact))
+				if(!(obstacleCollision.relativeVelocity.magnitude > heavyImpact))
 				{
 					gui_gamemenu01.scoreTextValue += dynamicPointsMedium;
 					gui_gamemenu01.pointsTextValue = dynamicPointsMedium;
@@ -200,7 +200,7 @@ public class character_angel01 : MonoBehaviour
 		{
 			if(!(obstacleCollision.relativeVelocity.magnitude <= lightImpact))
 			{
-				if(!(obstacleCollision.relativeVelocity.magnitude >= mediumImpact))
+				if(!(obstacleCollision.relativeVelocity.magnitude > mediumImpact))
 				{
 					gui_gamemenu01.scoreTextValue += dynamicPointsLight;
 					gui_gamemenu01.pointsTextValue = dynamicPointsLight;
@@ -213,7 +213,7 @@ public class character_angel01 : MonoBehaviour
 			
 			if(!(obstacleCollision.relativeVelocity.magnitude <= mediumImpact))
 			{
-				if(!(obstacleCollision.relativeVelocity.magnitude >= heavyImpact))
+				if(!(obstacleCollision.relativeVelocity.magnitude > heavyImpact))
 				{
 					gui_gamemenu01.scoreTextValue += dynamicPointsMedium;
 					gui_gamemenu01.pointsTextValue = dynamicPointsMedium;
@@ -243,7 +243,7 @@ public class character_angel01 : MonoBehaviour
 		{
 			if(!(obstacleCollision.relativeVelocity.magnitude <= lightImpact))
 			{
-				if(!(obstacleCollision.relativeVelocity.magnitude >= mediumImpact))
+				if(!(obstacleCollision.relativeVelocity.magnitude > mediumImpact))
 				{
 					gui_gamemenu01.scoreTextValue += dynamicPointsLight;
 					gui_gamemenu01.pointsTextValue = dynamicPointsLight;
@@ -256,7 +256,7 @@ public class character_angel01 : MonoBehaviour
 			
 			if(!(obstacleCollision.relativeVelocity.magnitude <= mediumImpact))
 			{
-				if(!(obstacleCollision.relativeVelocity.magnitude >= heavyImpact))
+				if(!(obstacleCollision.relativeVelocity.magnitude > heavyImpact))
 				{
 					gui_gamemenu01.scoreTextValue += dynamicPointsMedium;
 					gui_gamemenu01.pointsTextValue = dynamicPointsMedium;
@@ -286,7 +286,7 @@ public class character_angel01 : MonoBehaviour
 		{
 			if(!(obstacleCollision.relativeVelocity.magnitude <= lightImpact))
 			{
-				if(!(obstacleCollision.relativeVelocity.magnitude >= mediumImpact))
+				if(!(obstacleCollision.relativeVelocity.magnitude > mediumImpact))
 				{
 					gui_gamemenu01.scoreTextValue += dynamicPointsLight;
 					gui_gamemenu01.pointsTextValue = dynamicPointsLight;
@@ -300,7 +300,7 @@ public class character_angel01 : MonoBehaviour
 			
 			if(!(obstacleCollision.relativeVelocity.magnitude <= mediumImpact))
 			{
-				if(!(obstacleCollision.relativeVelocity.magnitude >= heavyImpact))
+				if(!(obstacleCollision.relativeVelocity.magnitude > heavyImpact))
 				{
 					gui_gamemenu01.scoreTextValue += dynamicPointsMedium;
 					gui_gamemenu01.pointsTextValue = dynamicPointsMedium;
