@@ -57,8 +57,8 @@ public class movement_player01 : MonoBehaviour
 	public static void CalibrateGyro()
 	{
 		Vector3 acceleration = Input.acceleration;
-		Quaternion quaternion = Quaternion.FromToRotation(new Vector3(0f, 0f, -1f), acceleration);
-		calibrationMatrix = Matrix4x4.TRS(Vector3.zero, quaternion, new Vector3(1f, 1f, 1f)).inverse;
+		Quaternion rotation = Quaternion.FromToRotation(new Vector3(0f, 0f, -1f), acceleration);
+		calibrationMatrix = Matrix4x4.TRS(Vector3.zero, rotation, new Vector3(1f, 1f, 1f)).inverse;
 	}
 
 	public virtual Vector3 FixAcceleration(Vector3 accelerator)
@@ -75,24 +75,23 @@ public class movement_player01 : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		int num;
 		if (Time.timeScale > 0)
 		{
 			if (controlType == 1)
 			{
 				Vector3 acceleration = Input.acceleration;
-				Vector3 vector = FixAcceleration(acceleration);
-				Vector3 vector2 = new Vector3(Mathf.Clamp(vector.y, -0.5f, 0.5f) * 2, Mathf.Clamp(-vector.x, -0.5f, 0.5f) * 2, 0);
-				if (vector.y < (0f - deadZoneMin) || vector.y > deadZoneMin || vector.x < (0f - deadZoneMin) || vector.x > +deadZoneMin)
+				Vector3 fixedAcceleration = FixAcceleration(acceleration);
+				Vector3 tilt = new Vector3(Mathf.Clamp(fixedAcceleration.y, -0.5f, 0.5f) * 2, Mathf.Clamp(-fixedAcceleration.x, -0.5f, 0.5f) * 2, 0);
+				if (fixedAcceleration.y < -deadZoneMin || fixedAcceleration.y > deadZoneMin || fixedAcceleration.x < -deadZoneMin || fixedAcceleration.x > deadZoneMin)
 				{
-					GetComponent<Rigidbody>().AddForce(new Vector3(Mathf.Lerp(0, 0f - vector2.y, 0.8f), 0, Mathf.Lerp(0, vector2.x, 0.8f)) * gyroSpeed, ForceMode.Acceleration);
+					GetComponent<Rigidbody>().AddForce(new Vector3(Mathf.Lerp(0, -tilt.y, 0.8f), 0, Mathf.Lerp(0, tilt.x, 0.8f)) * gyroSpeed, ForceMode.Acceleration);
 				}
 			}
 			if (controlType == 0 && Input.touchCount > 0)
 			{
-				Vector2 vector3 = Input.GetTouch(0).position - screen_zero;
-				vector3.Normalize();
-				GetComponent<Rigidbody>().AddForce(new Vector3(vector3.x, 0, vector3.y) * touchSpeed, ForceMode.Acceleration);
+				Vector2 touchDirection = Input.GetTouch(0).position - screen_zero;
+				touchDirection.Normalize();
+				GetComponent<Rigidbody>().AddForce(new Vector3(touchDirection.x, 0, touchDirection.y) * touchSpeed, ForceMode.Acceleration);
 			}
 			if (!(transform.position.x >= -9.5f))
 			{
@@ -111,33 +110,29 @@ public class movement_player01 : MonoBehaviour
 				GetComponent<Rigidbody>().AddForce(new Vector3(0, 0, -1) * 150, ForceMode.Acceleration);
 			}
 		}
-		if (!(transform.position.x >= (float)leftBoundary))
+		if (!(transform.position.x >= leftBoundary))
 		{
-			num = leftBoundary;
-			Vector3 vector4 = transform.position;
-			vector4.x = num;
-			transform.position = vector4;
+			Vector3 position = transform.position;
+			position.x = leftBoundary;
+			transform.position = position;
 		}
-		if (!(transform.position.x <= (float)rightBoundary))
+		if (!(transform.position.x <= rightBoundary))
 		{
-			num = rightBoundary;
-			Vector3 vector6 = transform.position;
-			vector6.x = num;
-			transform.position = vector6;
+			Vector3 position = transform.position;
+			position.x = rightBoundary;
+			transform.position = position;
 		}
-		if (!(transform.position.z >= (float)bottomBoundary))
+		if (!(transform.position.z >= bottomBoundary))
 		{
-			num = bottomBoundary;
-			Vector3 vector8 = transform.position;
-			vector8.z = num;
-			transform.position = vector8;
+			Vector3 position = transform.position;
+			position.z = bottomBoundary;
+			transform.position = position;
 		}
-		if (!(transform.position.z <= (float)topBoundary))
+		if (!(transform.position.z <= topBoundary))
 		{
-			num = topBoundary;
-			Vector3 vector10 = transform.position;
-			vector10.z = num;
-			transform.position = vector10;
+			Vector3 position = transform.position;
+			position.z = topBoundary;
+			transform.position = position;
 		}
 	}
 
