@@ -16,9 +16,9 @@ public class shaft_spawner01 : MonoBehaviour
 
 	public virtual void Spawn()
 	{
-		GameObject gameObject = prefabSections[UnityEngine.Random.Range(0, prefabSections.Length)];
-		object obj = prefabRotation[UnityEngine.Random.Range(0, prefabRotation.length)];
-		Instantiate(gameObject, transform.position, (Quaternion)obj);
+		GameObject section = prefabSections[UnityEngine.Random.Range(0, prefabSections.Length)];
+		object rotation = prefabRotation[UnityEngine.Random.Range(0, prefabRotation.length)];
+		Instantiate(section, transform.position, (Quaternion)rotation);
 	}
 
 	public virtual void Main()
