@@ -38,9 +38,7 @@ public class gui_gamemenu01 : MonoBehaviour
 	
 	void Update ()
 	{	
-		bool gameMenuStateValue = true;
-		
-		if (gameMenuState == gameMenuStateValue)
+		if (gameMenuState)
 		{
 		
 			if(Input.touchCount == 1)
@@ -130,9 +128,7 @@ public class gui_gamemenu01 : MonoBehaviour
 
 	public virtual void  PointsText ()
 	{
-		bool scoreSwitchValue = true;
-		
-		if (scoreSwitch == scoreSwitchValue)
+		if (scoreSwitch)
 		{
 			GameObject pointsTextLocalVariable;  // creates a variable to store the object being spawned.
 			pointsTextLocalVariable = pointsText; // assigns the points text prefab to the variable.
@@ -153,9 +149,7 @@ public class gui_gamemenu01 : MonoBehaviour
 	
 	public virtual void  ScoreText ()
 	{
-		bool scoreSwitchValue = true;
-		
-		if (scoreSwitch == scoreSwitchValue)
+		if (scoreSwitch)
 		{
 		
 			TextMesh scoreTextMesh;
