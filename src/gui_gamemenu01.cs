@@ -139,7 +139,7 @@ public class gui_gamemenu01 : MonoBehaviour
 			pointsTextMesh = pointsTextLocalVariable.GetComponent(typeof(TextMesh)) as TextMesh;
 			pointsTextMesh.text = pointsTextValue.ToString(); 
 			pointsTextLocalVariable = (GameObject)Instantiate(pointsTextLocalVariable,
-									 gameMenuCamera.transform.position + new Vector3(Random.Range(-1.66f, 1.66f),Random.Range(-1, 1),Random.Range(2, 8)),
+									 gameMenuCamera.transform.position + new Vector3(Random.Range(-1.66f, 1.66f),Random.Range(-1f, 1f),Random.Range(2f, 8f)),
 									 rotation);
 									 
 			Destroy(pointsTextLocalVariable, 1.25f);

@@ -146,7 +146,7 @@ public class gui_score01 : MonoBehaviour
 			{
 				upSelection = upTouchRayHit.collider.gameObject;
 				
-				if(upSelection == downSelection)
+				if(upSelection == downSelection && sfxToPlay == null)
 				{
 					if(upSelection == scoreReplay)
 					{
